@@ -1,0 +1,116 @@
+using System;
+using System.ComponentModel;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+using System.Xml;
+using System.Xml.Xsl;
+using System.IO;
+
+namespace Localization 
+{
+	public class LocalizedDtdPage : System.Web.UI.Page
+	{
+		private StreamReader sr;
+		private String mkt;
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			mkt = Request.QueryString["mkt"];
+		}
+
+		protected override void Render(HtmlTextWriter writer)
+		{
+			Response.Clear();
+
+			Response.ContentType="text/xml";
+			
+				string baseDir = Path.GetFullPath(Server.MapPath ("~/xml/")).TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar) + Path.DirectorySeparatorChar;
+				string dtdPath = Path.GetFullPath(Server.MapPath ("~/xml/" + mkt + ".dtd"));
+				if (!dtdPath.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase))
+				{
+					Response.StatusCode = 404;
+					return;
+				}
+
+				using (sr = new StreamReader(dtdPath) ) 
+					writer.Write(sr.ReadToEnd());
+		}
+
+		#region Web Form Designer generated code
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: This call is required by the ASP.NET Web Form Designer.
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+	}
+
+	public class LocalizedXslPage : System.Web.UI.Page
+	{
+		private StreamReader sr;
+		private String mkt;
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			mkt = Request.QueryString["mkt"];
+		}
+
+		protected override void Render(HtmlTextWriter htmlWriter)
+		{
+			string s;
+			
+			using (sr = new StreamReader(Server.MapPath ("~/xml/mab.xml"))) {	
+				s = sr.ReadToEnd();
+				s = s.Replace("##locale##", mkt);
+				XmlDocument xmlDoc = new XmlDocument();
+				xmlDoc.LoadXml(s);
+				
+				
+				XslTransform xslDoc = new XslTransform();
+				xslDoc.Load(Server.MapPath ("~/xml/mab.xsl"));
+				
+				StringWriter s2 = new StringWriter();
+				xslDoc.Transform(xmlDoc, null, s2, null);
+	
+				htmlWriter.Write(s2.ToString());
+			}
+		}
+
+
+
+		#region Web Form Designer generated code
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: This call is required by the ASP.NET Web Form Designer.
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+	}
+}
