@@ -1,0 +1,2 @@
+// Stand-in script of the flight 101 site.
+var flight = 101;

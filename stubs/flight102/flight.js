@@ -1,0 +1,2 @@
+// Stand-in script of the flight 102 site.
+var flight = 102;

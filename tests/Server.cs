@@ -1,0 +1,64 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Xunit;
+
+namespace Tests
+{
+	// Starts ./serve once for the page tests, waits until the pages answer, stops it at the end.
+	public class Server : IDisposable
+	{
+		private Process serve;
+
+		public Server()
+		{
+			string root = AppDomain.CurrentDomain.BaseDirectory;
+			while (!File.Exists(Path.Combine(root, "serve")))
+				root = Path.GetDirectoryName(root.TrimEnd('/'));
+			serve = Process.Start(new ProcessStartInfo("bash", "serve") { WorkingDirectory = root, UseShellExecute = false });
+			for (int i = 0; i < 600; i++)
+			{
+				try { Get("http://localhost/localization/WebForm1.aspx"); return; }
+				catch (WebException) { Thread.Sleep(500); }
+			}
+			throw new TimeoutException("./serve did not answer");
+		}
+
+		public void Dispose()
+		{
+			Process.Start("kill", serve.Id.ToString()).WaitForExit();
+			serve.WaitForExit(10000);
+		}
+
+		public static string Get(string url)
+		{
+			HttpWebResponse response = Send(url, null);
+			using (response)
+				return new StreamReader(response.GetResponseStream()).ReadToEnd();
+		}
+
+		// Sends the request (a form post when form is given) and returns the response, also for error codes.
+		public static HttpWebResponse Send(string url, string form)
+		{
+			HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+			request.AllowAutoRedirect = false;
+			if (form != null)
+			{
+				request.Method = "POST";
+				request.ContentType = "application/x-www-form-urlencoded";
+				byte[] body = Encoding.ASCII.GetBytes(form);
+				using (Stream stream = request.GetRequestStream())
+					stream.Write(body, 0, body.Length);
+			}
+			try { return (HttpWebResponse)request.GetResponse(); }
+			catch (WebException e) when (e.Response != null) { return (HttpWebResponse)e.Response; }
+		}
+	}
+
+	[CollectionDefinition("server")]
+	public class ServerCollection : ICollectionFixture<Server> { }
+}
