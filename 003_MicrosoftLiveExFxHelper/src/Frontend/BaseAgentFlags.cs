@@ -1,0 +1,10 @@
+using System;
+
+namespace Microsoft.Live.Frontend
+{
+    [Flags]
+    public enum BaseAgentFlags : byte
+    {
+        None = 0
+    }
+}
