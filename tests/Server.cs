@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Specialized;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
+using System.Web;
 using Xunit;
 
 namespace Tests
@@ -36,9 +38,27 @@ namespace Tests
 
 		public static string Get(string url)
 		{
-			HttpWebResponse response = Send(url, null);
+			return Read(Send(url, null));
+		}
+
+		public static string Read(HttpWebResponse response)
+		{
 			using (response)
 				return new StreamReader(response.GetResponseStream()).ReadToEnd();
+		}
+
+		// Posts the page's form back as a browser does: its hidden fields, with name set to value.
+		public static HttpWebResponse PostBack(string url, string page, string name, string value)
+		{
+			NameValueCollection form = new NameValueCollection();
+			foreach (Match hidden in Regex.Matches(page, "<input type=\"hidden\" name=\"([^\"]+)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+				form[hidden.Groups[1].Value] = hidden.Groups[2].Value;
+			form[name] = value;
+			StringBuilder body = new StringBuilder();
+			foreach (string key in form)
+				body.Append(body.Length == 0 ? "" : "&").Append(HttpUtility.UrlEncode(key)).Append('=').Append(HttpUtility.UrlEncode(form[key]));
+			string action = HttpUtility.HtmlDecode(Regex.Match(page, "action=\"([^\"]*)\"").Groups[1].Value);
+			return Send(new Uri(new Uri(url), action).ToString(), body.ToString());
 		}
 
 		// Sends the request (a form post when form is given) and returns the response, also for error codes.
