@@ -20,13 +20,14 @@ namespace Tests
 		[Fact]
 		public void UrlKeyRoundTrips()
 		{
-			URLKey key = new URLKey(Version(2, 300, 4000), -1234, 7, 0, new ArrayList(new string[] { "m=en-US", "p=", "c=0" }));
+			URLKey key = new URLKey(Version(2, 300, 4000), -1234, 7, 5, new ArrayList(new string[] { "m=en-US", "p=", "c=0" }));
 			string text = key.ToString();
 			Assert.Matches("^[A-Za-z0-9!-]+$", text);
 
 			URLKey back = new URLKey(text);
 			Assert.True(back.GroupVersion == Version(2, 300, 4000));
 			Assert.Equal(-1234, back.ID);
+			Assert.Equal(5, back.Flags);
 			Assert.Equal(new object[] { "m=en-US", "p=", "c=0" }, back.VaryByParams.ToArray());
 		}
 
@@ -41,6 +42,8 @@ namespace Tests
 			Assert.True(Version(1, 1, 1) >= Version(1, 1, 1));
 			Assert.True(Version(1, 1, 1) <= Version(1, 1, 2));
 			Assert.True(Version(1, 1, 1) != Version(1, 1, 2));
+			Assert.False(Version(1, 1, 1) == null);
+			Assert.False(Version(1, 1, 1).Equals(null));
 			Assert.Equal("01000A0010", Version(1, 10, 16).ToString());
 		}
 

@@ -22,6 +22,7 @@ namespace Tests
 			string page = Server.Get(Site + "LocalizedXslPage.aspx?mkt=fr-FR");
 			Assert.Contains("Dictionary (fr-FR)", page);
 			Assert.DoesNotContain("##locale##", page);
+			Assert.Contains("Dictionary (en&amp;fr)", Server.Get(Site + "LocalizedXslPage.aspx?mkt=en%26fr"));
 		}
 
 		[Fact]
@@ -56,6 +57,7 @@ namespace Tests
 			string page = Server.Get("http://localhost/vexml/?mkt=en");
 			Assert.Contains("Only outside GB", page);
 			Assert.Contains("Only outside US", page);
+			Assert.Contains("Only outside GB", Server.Get("http://localhost/vexml/"));
 		}
 	}
 }

@@ -18,6 +18,7 @@ namespace Tests
 			Assert.Contains("href='http://localhost/flight101/flight.js'", page);
 			Assert.Contains("href=http://localhost/flight101/index.html>again", page);
 			Assert.Contains("href=\"http://localhost/flight101/index.html\">up", page);
+			Assert.Contains("href='http://localhost/flight101/?by=O&#39;Brien/flight.js'", Server.Get(Proxy + "WebForm1.aspx?flight=101/?by=O'Brien"));
 			Assert.Contains("<h1>VEProxy</h1>", Server.Get(Proxy + "WebForm1.aspx"));
 		}
 

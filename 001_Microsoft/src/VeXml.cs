@@ -15,19 +15,19 @@ namespace Microsoft
 				xmlTxt=xmlTxt.Replace("##locale##",System.Security.SecurityElement.Escape(m_strMkt));
 				const string XPATH="//MenuItem[@exclude]";
 				// Region code is the part after the first hyphen, e.g. "en-GB" gives "GB"; with no
-				// hyphen it stays null and no item matches.
-				string[] mktParts=m_strMkt.Split('-');
+				// hyphen, or no mkt, it stays null and no item matches.
+				string[] mktParts=m_strMkt!=null?m_strMkt.Split('-'):new string[0];
 				string strHL=mktParts.Length>1?mktParts[1]:null;
 				XmlDocument xdoc=new XmlDocument();
 				// Null resolver stops the loaded menu from fetching external entities or DTDs.
 				xdoc.XmlResolver=null;
 				xdoc.LoadXml(xmlTxt);
 				XmlNodeList nodeList=xdoc.SelectNodes(XPATH);
-				// SelectNodes returns a snapshot, so removing matched items during the loop is
-				// allowed.
-				foreach(XmlNode node in nodeList)
-					if(node.Attributes["exclude"].Value==strHL)
-						node.ParentNode.RemoveChild(node);
+				// SelectNodes reads its matches lazily: Count reads them all before any is removed,
+				// and going from the end keeps the indexes of those not yet seen.
+				for(int i=nodeList.Count-1;i>=0;i--)
+					if(nodeList[i].Attributes["exclude"].Value==strHL)
+						nodeList[i].ParentNode.RemoveChild(nodeList[i]);
 				this.Document=xdoc;
 			}
 			base.OnInit(e);

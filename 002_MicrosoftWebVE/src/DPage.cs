@@ -24,6 +24,7 @@ namespace Microsoft.Web.VE
             MethodInfo mi = t.GetMethod("Test");
             // Test must be public and take no parameters, since no arguments are passed.
             mi.Invoke(obj, null);
+            base.OnInit(e);
         }
     }
 }

@@ -16,7 +16,7 @@ namespace Microsoft.Live.ExFxHelper
         private readonly char m_Sep = s_Sep.ToCharArray()[0];
         private const string s_Sep = "|";
         private const int c_iStartPointOfIDsInString = 5;
-        private const int c_iOffsetOfVaryByParams = c_iStartPointOfIDsInString + 4;
+        private const int c_iOffsetOfVaryByParams = c_iStartPointOfIDsInString + 5;
         private const string c_IDFormat = "X4";
 
         private class PathKeyTask : EncodingUtilities.ICryptoTask
@@ -53,6 +53,7 @@ namespace Microsoft.Live.ExFxHelper
 			m_GroupVersion	= new VersionElement( byteKey );
             m_BrandID       = ( short )( byteKey[ c_iStartPointOfIDsInString + 1 ] + ( byteKey[ c_iStartPointOfIDsInString ] << 8 ) );
 			m_ID			= ( short )( byteKey[ c_iStartPointOfIDsInString + 3 ] + ( byteKey[ c_iStartPointOfIDsInString + 2 ] << 8 ) );
+            m_Flags         = byteKey[ c_iStartPointOfIDsInString + 4 ];
             m_VaryByParams	= new ArrayList( varyByParams.Split( m_Sep) );
         }
         
@@ -93,12 +94,13 @@ namespace Microsoft.Live.ExFxHelper
 			byte[] groupVersionData = m_GroupVersion.ToByteArray();
             int iStartPointOfIDs = groupVersionData.Length;
 
-            byte[] primaryResult = new byte[iStartPointOfIDs + 4];
+            byte[] primaryResult = new byte[iStartPointOfIDs + 5];
 		    groupVersionData.CopyTo(primaryResult, 0);
 		    primaryResult[iStartPointOfIDs] = (byte)(m_BrandID >> 8);
 		    primaryResult[iStartPointOfIDs+1] = (byte)m_BrandID;
 		    primaryResult[iStartPointOfIDs+2] = (byte)(m_ID >> 8);
 		    primaryResult[iStartPointOfIDs+3] = (byte)m_ID;
+		    primaryResult[iStartPointOfIDs+4] = m_Flags;
 
             byte[] result;
             if( m_VaryByParams != null )

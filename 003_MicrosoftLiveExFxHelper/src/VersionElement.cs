@@ -82,12 +82,12 @@ namespace Microsoft.Live.ExFxHelper
 
         public static bool operator ==( VersionElement leftVersionElement, VersionElement rightVersionElement )
         {
-            return leftVersionElement.Equals( rightVersionElement );
+            return (object)leftVersionElement == null ? (object)rightVersionElement == null : leftVersionElement.Equals( rightVersionElement );
         }
 
         public static bool operator !=( VersionElement leftVersionElement, VersionElement rightVersionElement )
         {
-            return !leftVersionElement.Equals( rightVersionElement );
+            return !( leftVersionElement == rightVersionElement );
         }
 
         public static bool operator >=( VersionElement leftVersionElement, VersionElement rightVersionElement )
@@ -102,7 +102,7 @@ namespace Microsoft.Live.ExFxHelper
 
         public override bool Equals(object version) 
         {
-            if (Build == ((VersionElement)version).Build && Minor == ((VersionElement)version).Minor 
+            if (version is VersionElement && Build == ((VersionElement)version).Build && Minor == ((VersionElement)version).Minor 
                     && Major == ((VersionElement)version).Major) 
                 return true; 
             else 

@@ -76,7 +76,7 @@ namespace Localization
 			
 			using (sr = new StreamReader(Server.MapPath ("~/xml/mab.xml"))) {	
 				s = sr.ReadToEnd();
-				s = s.Replace("##locale##", mkt);
+				s = s.Replace("##locale##", System.Security.SecurityElement.Escape(mkt));
 				XmlDocument xmlDoc = new XmlDocument();
 				xmlDoc.LoadXml(s);
 				

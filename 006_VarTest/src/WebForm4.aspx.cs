@@ -30,12 +30,13 @@ namespace VarTest
 		/// </summary>
 		override protected void OnInit(EventArgs e)
 		{
+			InitializeComponent();
+			base.OnInit(e);
+
 			string url = "http://localhost:99/";
 			
 			flight = Request.QueryString["flight"];
 			
-			// Returning early here also skips InitializeComponent and base.OnInit, so Page_Load is
-			// not wired on requests without a flight value.
 			if (null == flight || flight == string.Empty)
 				return;
 
@@ -53,9 +54,6 @@ namespace VarTest
 			// GetResponse throws WebException on connection failures or error status codes, which
 			// stops the page.
 			res = req.GetResponse();
-
-			InitializeComponent();
-			base.OnInit(e);
 		}
 
 		protected override void Render (HtmlTextWriter writer)

@@ -17,6 +17,8 @@ namespace VEProxy
 
 		override protected void OnInit(EventArgs e)
 		{
+			InitializeComponent();
+			base.OnInit(e);
 
 			string urlBase = "http://localhost/";
 			flight = Request.QueryString["flight"];
@@ -36,9 +38,6 @@ namespace VEProxy
 
 			HttpWebRequest req = (HttpWebRequest)WebRequest.Create(target);
 			res = req.GetResponse();
-
-			InitializeComponent();
-			base.OnInit(e);
 		}
 
 		private static bool IsFlightSite(Uri uri)
@@ -59,7 +58,7 @@ namespace VEProxy
 				string s = req.GetLeftPart(UriPartial.Path);				
 				string s2 = s.Replace(req.Segments[req.Segments.Length - 1], "").Replace(":97","");
 
-				s2 = s2.Replace("veproxy/", "flight" + flight + "/");
+				s2 = s2.Replace("veproxy/", "flight" + HttpUtility.HtmlAttributeEncode(Uri.EscapeUriString(flight)) + "/");
 
 				StreamReader strreader = new StreamReader(res.GetResponseStream(), Encoding.UTF8);
 				string str = strreader.ReadToEnd();

@@ -48,7 +48,7 @@ namespace Microsoft.Web.VirtualEarth
 		HttpWebRequest reqnew = 
 	    (HttpWebRequest)WebRequest.Create( target );
 
-	    res = reqnew.GetResponse();
+	    WebResponse res = reqnew.GetResponse();
 		context.Response.Clear();
 	    context.Response.ContentType = res.ContentType;
 
