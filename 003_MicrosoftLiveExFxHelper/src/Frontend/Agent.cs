@@ -34,7 +34,7 @@ namespace Microsoft.Live.Frontend
 
         public string GetRemoteAgentContent(HttpContext context)
         {
-            VersionElement version = (object)m_Agent.Version != null ? m_Agent.Version : m_Consumer.Version;
+            VersionElement version = m_Agent.Version != null ? m_Agent.Version : m_Consumer.Version;
             StringBuilder src = new StringBuilder(GetBaseURL(context).ToString());
             src.Append(new URLKey(version, m_Agent.ID, CoBrandID, m_Flags, ResourceParams).ToString());
             for (int i = 0; i < AgentParams.Count; i++)

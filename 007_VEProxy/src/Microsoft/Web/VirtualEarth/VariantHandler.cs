@@ -22,7 +22,6 @@ namespace Microsoft.Web.VirtualEarth
 
 
     private string flight;
-    private WebResponse res;
 
     /// <param name="context">context is the current ASP.NET HTTP context.</param>
     public void ProcessRequest(HttpContext context) 
