@@ -42,7 +42,7 @@ namespace Microsoft.Live.Controls
 
         protected override void Render(HtmlTextWriter writer)
         {
-            Agent remote = ResourceConsumer.GetResourceGroupAgent(Context, "Live.Controls.Binding", (byte) 0, false);
+            Agent remote = ResourceConsumer.GetResourceGroupAgent(Context, "Live.Controls.Binding", 0, false);
             remote.AgentParams.Add("WebParams", WebParamsString);
             remote.AgentParams.Add("Selector", selector);
             remote.AgentParams.Add("Type", "Live.EnhancedPreview");

@@ -53,9 +53,6 @@ namespace Microsoft.Live.Controls
             // Indents the written content six levels to line up with the surrounding page markup.
             writer.Indent = 6;
 
-            // The count is read but not passed on or used further.
-            int paramCount = remote.AgentParams.Count;
-            
             writer.WriteLine(remote.GetRemoteAgentContent(Context));
         }
     }

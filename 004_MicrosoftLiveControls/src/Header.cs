@@ -117,7 +117,7 @@ namespace Microsoft.Live.Controls
             Agent template = ResourceConsumer.GetResourceGroupAgent(Context, "Live.Controls.HeaderTemplate");
             // The binding agent is fetched before the template is filled because its base URL is
             // passed to the template as ControlsUrl.
-            Agent remote = Microsoft.Live.Frontend.ResourceConsumer.GetResourceGroupAgent(Context, "Live.Controls.Binding", (byte) 0, false);
+            Agent remote = Microsoft.Live.Frontend.ResourceConsumer.GetResourceGroupAgent(Context, "Live.Controls.Binding", 0, false);
             
             // get the urls
             template.AgentParams.Add("ControlsUrl", remote.GetBaseURL(Context).ToString());

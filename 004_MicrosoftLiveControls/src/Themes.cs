@@ -41,7 +41,7 @@ namespace Microsoft.Live.Controls
             remote.AgentParams.Add("Product", _product);
             // "True" for any product other than "hig" or "controls", including an unset (null)
             // product.
-            remote.AgentParams.Add("CustomProduct", ((_product != "hig" && _product != "controls") ? true : false).ToString());
+            remote.AgentParams.Add("CustomProduct", (_product != "hig" && _product != "controls").ToString());
             writer.Write(remote.GetRemoteAgentContent(Context));
         }
     }
