@@ -67,8 +67,7 @@ namespace VarTest
 				Response.ContentType = res.ContentType;
                 
 				StreamReader sr = new StreamReader(res.GetResponseStream(), System.Text.Encoding.UTF8);
-			    string toWrite = sr.ReadToEnd();
-				writer.Write (toWrite);
+				writer.Write (sr.ReadToEnd());
 				// The response is closed after reading so its connection is released.
 				res.Close();
 			} else

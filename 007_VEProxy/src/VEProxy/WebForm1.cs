@@ -55,20 +55,20 @@ namespace VEProxy
 				Response.ContentType = res.ContentType;
 
 				Uri req = System.Web.HttpContext.Current.Request.Url;
-				string s = req.GetLeftPart(UriPartial.Path);				
-				string s2 = s.Replace(req.Segments[req.Segments.Length - 1], "").Replace(":97","");
+				string requestPath = req.GetLeftPart(UriPartial.Path);				
+				string flightBase = requestPath.Replace(req.Segments[req.Segments.Length - 1], "").Replace(":97","");
 
-				s2 = s2.Replace("veproxy/", "flight" + HttpUtility.HtmlAttributeEncode(Uri.EscapeUriString(flight)) + "/");
+				flightBase = flightBase.Replace("veproxy/", "flight" + HttpUtility.HtmlAttributeEncode(Uri.EscapeUriString(flight)) + "/");
 
 				StreamReader strreader = new StreamReader(res.GetResponseStream(), Encoding.UTF8);
 				string str = strreader.ReadToEnd();
 
-				str = str.Replace("\"/","\"" + s2);
-				str = str.Replace("'/", "'" + s2);
-				str = str.Replace("=/", "=" + s2);
-				str = str.Replace("../../", s2);
-				str = str.Replace("../", s2);
-				str = str.Replace("./", s2);
+				str = str.Replace("\"/","\"" + flightBase);
+				str = str.Replace("'/", "'" + flightBase);
+				str = str.Replace("=/", "=" + flightBase);
+				str = str.Replace("../../", flightBase);
+				str = str.Replace("../", flightBase);
+				str = str.Replace("./", flightBase);
 
 				writer.Write(str);
 				res.Close();

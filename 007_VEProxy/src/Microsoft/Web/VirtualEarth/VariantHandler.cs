@@ -21,20 +21,18 @@ namespace Microsoft.Web.VirtualEarth
     }
 
 
-    private string flight;
-
     /// <param name="context">context is the current ASP.NET HTTP context.</param>
     public void ProcessRequest(HttpContext context) 
     {
 		string flight = context.Request.QueryString["flight"];
 
 		Uri req = System.Web.HttpContext.Current.Request.Url;
-		string s = req.GetLeftPart(UriPartial.Path);				
-		string s2 = s.Replace(req.Segments[req.Segments.Length - 1], "");
-		s2 = s2.Replace("http://localhost:97/veproxy", "");
+		string requestPath = req.GetLeftPart(UriPartial.Path);				
+		string folder = requestPath.Replace(req.Segments[req.Segments.Length - 1], "");
+		folder = folder.Replace("http://localhost:97/veproxy", "");
 
 		string newUrl = "http://localhost/flight" +
-			flight + s2 +
+			flight + folder +
 			req.Segments[req.Segments.Length - 1];
 
 		Uri target = new Uri( newUrl );
@@ -53,10 +51,9 @@ namespace Microsoft.Web.VirtualEarth
 
 	     
 	    StreamReader strreader = new StreamReader( res.GetResponseStream(), Encoding.UTF8 );
-	    string str = strreader.ReadToEnd();
 	     
 
-		context.Response.Write( str );
+		context.Response.Write( strreader.ReadToEnd() );
 	    res.Close();
 	  
     }
