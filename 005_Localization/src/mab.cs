@@ -72,22 +72,22 @@ namespace Localization
 
 		protected override void Render(HtmlTextWriter htmlWriter)
 		{
-			string s;
+			string xmlText;
 			
 			using (sr = new StreamReader(Server.MapPath ("~/xml/mab.xml"))) {	
-				s = sr.ReadToEnd();
-				s = s.Replace("##locale##", System.Security.SecurityElement.Escape(mkt));
+				xmlText = sr.ReadToEnd();
+				xmlText = xmlText.Replace("##locale##", System.Security.SecurityElement.Escape(mkt));
 				XmlDocument xmlDoc = new XmlDocument();
-				xmlDoc.LoadXml(s);
+				xmlDoc.LoadXml(xmlText);
 				
 				
 				XslTransform xslDoc = new XslTransform();
 				xslDoc.Load(Server.MapPath ("~/xml/mab.xsl"));
 				
-				StringWriter s2 = new StringWriter();
-				xslDoc.Transform(xmlDoc, null, s2, null);
+				StringWriter output = new StringWriter();
+				xslDoc.Transform(xmlDoc, null, output, null);
 	
-				htmlWriter.Write(s2.ToString());
+				htmlWriter.Write(output.ToString());
 			}
 		}
 
